@@ -51,7 +51,15 @@ public class GamePlay : MonoBehaviour {
     }
 
     void SaveCode() {
-        
+        for (int i=0;i< CharacterCode.Length; i++) {
+            if (DataCentre.currentCharacter == 0) {
+                DataCentre.Girl1Code[i] = CharacterCode[i];
+            } else if (DataCentre.currentCharacter == 1) {
+                DataCentre.Girl2Code[i] = CharacterCode[i];
+            } else if (DataCentre.currentCharacter == 2) {
+                DataCentre.Girl3Code[i] = CharacterCode[i];
+            }
+        }
     }
 
     void Init() {

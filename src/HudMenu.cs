@@ -173,6 +173,9 @@ public class HudMenu : IMenuController
 
     public void GamePause()
     {
+        Singleton<GameManager>.Instance.LevelPaused();
+        Time.timeScale = 0;
+        SwitchNextMenu(PauseMenuController);
     }
 
     public void TakeScreenShot()

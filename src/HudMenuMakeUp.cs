@@ -213,6 +213,9 @@ public class HudMenuMakeUp : IMenuController
 
     public void GamePause()
     {
+        Singleton<GameManager>.Instance.LevelPaused();
+        Time.timeScale = 0;
+        SwitchNextMenu(PauseMenuController);
     }
 
     public void GoBack()
