@@ -26,11 +26,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F2}, {1:F2})", x, y);
-        }
     }
 
     public struct Vector3
@@ -90,15 +85,10 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(System.Numerics.Quaternion.Identity);
 
-        public static Quaternion Euler(float x, float y, float z)
-        {
-            const float toRadians = MathF.PI / 180;
-            return new Quaternion(System.Numerics.Quaternion.CreateFromYawPitchRoll(y * toRadians, x * toRadians, z * toRadians));
-        }
-
         public static Quaternion Euler(Vector3 euler)
         {
-            return Euler(euler.x, euler.y, euler.z);
+            const float toRadians = MathF.PI / 180;
+            return new Quaternion(System.Numerics.Quaternion.CreateFromYawPitchRoll(euler.y * toRadians, euler.x * toRadians, euler.z * toRadians));
         }
 
         /// <summary>
@@ -115,7 +105,7 @@ namespace UnityEngine
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
         {
-            return new Quaternion(System.Numerics.Quaternion.Slerp(a.q, b.q, Mathf.Clamp(t, 0, 1)));
+            return new Quaternion(System.Numerics.Quaternion.Slerp(a.q, b.q, Math.Clamp(t, 0, 1)));
         }
 
         public static Quaternion Inverse(Quaternion rotation)
@@ -155,11 +145,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int Clamp(int value, int min, int max)
-        {
-            return Math.Clamp(value, min, max);
-        }
-
-        public static float Clamp(float value, float min, float max)
         {
             return Math.Clamp(value, min, max);
         }
