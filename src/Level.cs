@@ -37,10 +37,8 @@ public class Level : GameController {
 
     public void TriggerKill()
     {
-        // Kills after the goal still schedule LevelComplete again, since isLevelComplete is not
-        // checked here.
         TotalKills--;
-        if (TotalKills <= 0)
+        if (TotalKills <= 0 && !isLevelComplete)
         {
             
             isLevelComplete = true;
@@ -62,6 +60,11 @@ public class Level : GameController {
 
     public void LevelFailtriiger() {
         Debug.Log("Level Faillled");
+        // A level already completed or failed is not failed again.
+        if (isLevelComplete)
+        {
+            return;
+        }
         isLevelComplete = true;
         Singleton<GameManager>.Instance.LevelFailed();
     }

@@ -157,7 +157,7 @@ public class MakeUpCode : MonoBehaviour
             if (CodeId >= 0)
             {
                 GirlMakeUpCode[CodeId] = id;
-                
+                SaveCode();
             }
             items[id].SetActive(true);
         }
@@ -169,6 +169,7 @@ public class MakeUpCode : MonoBehaviour
     public void RemoveSpots()
     {
         GirlMakeUpCode[8] = 0;
+        SaveCode();
         spots.SetActive(false);
     }
 }

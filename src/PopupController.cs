@@ -30,6 +30,8 @@ public class PopupController : GameController {
 
     public void DisablePopup()
     {
+        // Stops the typing so that it cannot go on into this or the next popup's text.
+        StopAllCoroutines();
         Time.timeScale = 1;
         InstructionPopupText.text = string.Empty;
         FUllBG.SetActive(false);

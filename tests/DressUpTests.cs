@@ -94,6 +94,12 @@ public class DressUpTests
         Assert.False(Play.Shown("EyeLiner0") || Play.Shown("Spots"));
         Play.Run("wait 2.5");
         Assert.False(Play.Shown("BaseEffect"));
+        // The girl keeps her own choices when she is hidden and shown again.
+        Play.Run("click MakeUpGirl0 ChangeBlushOn 1");
+        Play.Find("MakeUpGirl0").SetActive(false);
+        Play.Find("MakeUpGirl0").SetActive(true);
+        Assert.True(Play.Shown("BlushOn1"));
+        Assert.False(Play.Shown("Spots"));
         Play.Run("click Level2 GamePause", "click PauseMenu GoHome");
         Assert.Equal(new[] { -1, -1, 0, 2, -1, -1, 0, -1, 0 }, DataCentre.Girl1MakeCode);
     }

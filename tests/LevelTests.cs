@@ -163,6 +163,9 @@ public class LevelTests
         Play.Run("click Popup DisablePopup");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Play.Shown("PopupWindow") || Play.Shown("PopupBackground"));
+        // Closing stops the typing, so that it can't run on into the next popup.
+        Play.Run("click Popup ActivatePopup Hello", "click Popup DisablePopup", "click Popup ActivatePopup Hi", "wait 1");
+        Assert.Equal("Hi", Play.Get<Text>("PopupText").text);
         // A restart stops the typing, so that it can't fill the closed popup again.
         Play.Run("click Popup ActivatePopup Hello", "click GameManager LevelRestart", "wait 1");
         Assert.Equal("", Play.Get<Text>("PopupText").text);
