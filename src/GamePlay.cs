@@ -26,7 +26,7 @@ public class GamePlay : MonoBehaviour {
         // Undoes the scale and rotation that ScreenShotEffect may have applied during an earlier
         // activation.
         transform.rotation = Quaternion.identity;
-        transform.localScale= new Vector3(1,1,1);
+        transform.localScale= Vector3.one;
         // The code must be loaded before Init so that Init applies the saved selections.
         LoadCode();
         Init();
