@@ -18,7 +18,6 @@ public class PopupController : GameController {
     public void ActivatePopup(string instruction)
     {
         Time.timeScale = 0;
-        Instruction = string.Empty;
         Instruction = instruction;
         // Clearing first keeps ShowText from appending to text left by an earlier popup.
         InstructionPopupText.text = string.Empty;
@@ -40,8 +39,7 @@ public class PopupController : GameController {
 
     IEnumerator ShowText()
     {
-        char[] arr = Instruction.ToCharArray();
-        foreach(char c in arr)
+        foreach(char c in Instruction)
         {
             InstructionPopupText.text += c;
             // Realtime wait is required because timeScale is zero here; a scaled wait would never
